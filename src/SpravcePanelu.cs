@@ -57,8 +57,8 @@ namespace VypocetSouradnicVysilace
             pnlNarys_XY = new GraphicsPanel(sirkaPanel, vyskaPanel);
             pnlNarys_XY.setSS(0, 100000, 0, 100000);
 
-            img = Image.FromFile("images\\radar_zvrchu.png");
-            img = Image.FromFile("images\\letadlo_zvrchu.png");
+            img = Image.FromFile("images/radar_zvrchu.png");
+            img = Image.FromFile("images/letadlo_zvrchu.png");
 
             pnlNarys_XY.setImageLetadlo(img);
             pnlNarys_XY.setOsy('x', 'y');
@@ -69,8 +69,8 @@ namespace VypocetSouradnicVysilace
             pnlBokorys_YZ = new GraphicsPanel(sirkaPanel, vyskaPanel);
             pnlBokorys_YZ.setSS(0, 100000, 0, 10000);
 
-            img = Image.FromFile("images\\radar_zepredu.png");
-            img = Image.FromFile("images\\letadlo_zepredu.png");
+            img = Image.FromFile("images/radar_zepredu.png");
+            img = Image.FromFile("images/letadlo_zepredu.png");
 
             pnlBokorys_YZ.setImageLetadlo(img);
             pnlBokorys_YZ.setOsy('y', 'z');
@@ -81,8 +81,8 @@ namespace VypocetSouradnicVysilace
             pnlPudorys_XZ = new GraphicsPanel(sirkaPanel, vyskaPanel);
             pnlPudorys_XZ.setSS(0, 100000, 0, 10000);
 
-            img = Image.FromFile("images\\radar_zestrany.png");
-            img = Image.FromFile("images\\letadlo_zestrany.png");
+            img = Image.FromFile("images/radar_zestrany.png");
+            img = Image.FromFile("images/letadlo_zestrany.png");
 
             pnlPudorys_XZ.setImageLetadlo(img);
             pnlPudorys_XZ.setOsy('x', 'z');
