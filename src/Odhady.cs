@@ -235,13 +235,12 @@ namespace VypocetSouradnicVysilace
             {
                 for (int j = i+1; j < pocetBodu; j++)
                 {
-                    // Both distances use only x and y, so heights do not enter a;
                     // vertikalniVzdalenost is the distance to receiver i and
-                    // horizontalniVzdalenost the distance to receiver j. With receivers at (0,0)
-                    // and (6,8), a trial point at the origin and a difference of 0, a = 0 - 10 - 0
-                    // = -10.
-                    vertikalniVzdalenost = Math.Sqrt(Math.Pow(vektorX[i] - pocatecniReseni.x,2) + Math.Pow(vektorY[i] - pocatecniReseni.y,2));
-                    horizontalniVzdalenost = Math.Sqrt(Math.Pow(vektorX[j] - pocatecniReseni.x,2) + Math.Pow(vektorY[j] - pocatecniReseni.y, 2));
+                    // horizontalniVzdalenost the distance to receiver j, both in x, y and z. With
+                    // receivers at (0,0,0) and (6,8,0), a trial point at the origin and a difference
+                    // of 0, a = 0 - 10 - 0 = -10.
+                    vertikalniVzdalenost = Math.Sqrt(Math.Pow(vektorX[i] - pocatecniReseni.x,2) + Math.Pow(vektorY[i] - pocatecniReseni.y,2) + Math.Pow(souradniceVsechny[i].z - pocatecniReseni.z,2));
+                    horizontalniVzdalenost = Math.Sqrt(Math.Pow(vektorX[j] - pocatecniReseni.x,2) + Math.Pow(vektorY[j] - pocatecniReseni.y, 2) + Math.Pow(souradniceVsechny[j].z - pocatecniReseni.z,2));
                     a[raw, 0] = vertikalniVzdalenost - horizontalniVzdalenost - Globals.c * diference[raw];
                     raw++;
                 }
