@@ -329,6 +329,7 @@ namespace VypocetSouradnicVysilace
             realMaxLevaOsa -= realPosunLeva * (pomerStredu_Y);
 
             initSS();
+            vypisSS();
             Refresh();
         }
 
@@ -434,6 +435,7 @@ namespace VypocetSouradnicVysilace
                 levaMouse = e.Y;
 
                 initSS();
+                vypisSS();
             }
             Refresh();
         }

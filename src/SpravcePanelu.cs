@@ -58,6 +58,7 @@ namespace VypocetSouradnicVysilace
             pnlNarys_XY.setSS(0, 100000, 0, 100000);
 
             img = Image.FromFile("images/radar_zvrchu.png");
+            pnlNarys_XY.setImageRadar(img);
             img = Image.FromFile("images/letadlo_zvrchu.png");
 
             pnlNarys_XY.setImageLetadlo(img);
@@ -70,6 +71,7 @@ namespace VypocetSouradnicVysilace
             pnlBokorys_YZ.setSS(0, 100000, 0, 10000);
 
             img = Image.FromFile("images/radar_zepredu.png");
+            pnlBokorys_YZ.setImageRadar(img);
             img = Image.FromFile("images/letadlo_zepredu.png");
 
             pnlBokorys_YZ.setImageLetadlo(img);
@@ -82,6 +84,7 @@ namespace VypocetSouradnicVysilace
             pnlPudorys_XZ.setSS(0, 100000, 0, 10000);
 
             img = Image.FromFile("images/radar_zestrany.png");
+            pnlPudorys_XZ.setImageRadar(img);
             img = Image.FromFile("images/letadlo_zestrany.png");
 
             pnlPudorys_XZ.setImageLetadlo(img);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static VypocetSouradnicVysilace.Tests.Pomoc;
@@ -22,6 +23,7 @@ namespace VypocetSouradnicVysilace.Tests
                 Assert.Equal("Pohled shora", Pole<string>(pohledy["xy"], "napovedaPanelu").Trim());
                 Assert.Equal("Pohled zpředu", Pole<string>(pohledy["yz"], "napovedaPanelu").Trim());
                 Assert.Equal("Pohled z boku", Pole<string>(pohledy["xz"], "napovedaPanelu").Trim());
+                Assert.All(pohledy.Values, p => Assert.NotNull(Pole<System.Drawing.Image>(p, "imgRadar")));
 
                 var zalozky = Spravce(form).Controls.OfType<NastaveniBoduPanel>().Single().Controls.OfType<TabControl>().Single();
                 Assert.Equal(new[] { "Nastavení", "Souřadnice přijímačů", "Časové diference" },
@@ -156,6 +158,22 @@ namespace VypocetSouradnicVysilace.Tests
                 Assert.Equal(new double[] { 10, 20, 30, 40 }, rozsah(pohledy["xy"]));
                 Assert.Equal(new double[] { 30, 40, 50, 60 }, rozsah(pohledy["yz"]));
                 Assert.Equal(new double[] { 10, 20, 50, 60 }, rozsah(pohledy["xz"]));
+            });
+        }
+
+        [Fact]
+        public void PriblizeniPohleduVypiseJehoRozsahDoPoliSouradnehoSystemu()
+        {
+            NaUI(form =>
+            {
+                var pohled = Pohledy(form)["xz"];
+                typeof(GraphicsPanel).GetMethod("OnMouseWheel", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(pohled, new object[] { new MouseEventArgs(MouseButtons.None, 0, 100, 100, 120) });
+
+                var rozsah = new[] { "realMinSpodniOsa", "realMaxSpodniOsa", "realMinLevaOsa", "realMaxLevaOsa" }.Select(n => "" + Pole<double>(pohled, n));
+                Assert.Equal(rozsah, new[] { "txtMinX", "txtMaxX", "txtMinZ", "txtMaxZ" }.Select(n => Najdi<TextBox>(form, n).Text));
+                Assert.NotEqual("0", Najdi<TextBox>(form, "txtMinX").Text);
+                Assert.Equal("", Najdi<TextBox>(form, "txtMinY").Text);
             });
         }
 
