@@ -17,8 +17,7 @@ namespace VypocetSouradnicVysilace.Tests
     /// </summary>
     static class Pomoc
     {
-        // Přijímače R0..R3 (x, y, z) a vysílač, ze kterého se počítají přesné časové diference.
-        public static readonly double[,] Prijimace = { { 0, 0, 0 }, { 20000, 0, 100 }, { 0, 20000, 200 }, { 20000, 20000, 50 } };
+        // Vysílač, ze kterého se počítají přesné časové diference přijímačů R0..R3.
         public static readonly Souradnice3D Vysilac = new Souradnice3D(11000, 9000, 3000);
         public static readonly string[] Dvojice = { "01", "02", "03", "12", "13", "23" };
 
@@ -90,13 +89,25 @@ namespace VypocetSouradnicVysilace.Tests
             Najdi<TextBox>(kde, nazev).Text = hodnota.ToString("R");
         }
 
+        public static List<Souradnice3D> Prijimace()
+        {
+            return new List<Souradnice3D>
+            {
+                new Souradnice3D(0, 0, 0, "R0"),
+                new Souradnice3D(20000, 0, 100, "R1"),
+                new Souradnice3D(0, 20000, 200, "R2"),
+                new Souradnice3D(20000, 20000, 50, "R3"),
+            };
+        }
+
         public static void ZadejPrijimace(Form1 form)
         {
-            for (int i = 0; i < Prijimace.GetLength(0); i++)
+            var prijimace = Prijimace();
+            for (int i = 0; i < prijimace.Count; i++)
             {
-                Napis(form, "txtBoxX" + i, Prijimace[i, 0]);
-                Napis(form, "txtBoxY" + i, Prijimace[i, 1]);
-                Napis(form, "txtBoxZ" + i, Prijimace[i, 2]);
+                Napis(form, "txtBoxX" + i, prijimace[i].x);
+                Napis(form, "txtBoxY" + i, prijimace[i].y);
+                Napis(form, "txtBoxZ" + i, prijimace[i].z);
             }
             Stiskni(form, "tabPageNastaveniPrijimacu", "btnNastavitBody");
         }
@@ -106,13 +117,13 @@ namespace VypocetSouradnicVysilace.Tests
         /// </summary>
         public static double[] Diference(Souradnice3D vysilac)
         {
-            Func<int, double> vzdalenost = i => Math.Sqrt(Math.Pow(Prijimace[i, 0] - vysilac.x, 2) + Math.Pow(Prijimace[i, 1] - vysilac.y, 2) + Math.Pow(Prijimace[i, 2] - vysilac.z, 2));
+            var vzdalenosti = Prijimace().Select(p => Math.Sqrt(Math.Pow(p.x - vysilac.x, 2) + Math.Pow(p.y - vysilac.y, 2) + Math.Pow(p.z - vysilac.z, 2))).ToArray();
             var diference = new List<double>();
-            for (int i = 0; i < Prijimace.GetLength(0) - 1; i++)
+            for (int i = 0; i < vzdalenosti.Length - 1; i++)
             {
-                for (int j = i + 1; j < Prijimace.GetLength(0); j++)
+                for (int j = i + 1; j < vzdalenosti.Length; j++)
                 {
-                    diference.Add((vzdalenost(i) - vzdalenost(j)) / Globals.c);
+                    diference.Add((vzdalenosti[i] - vzdalenosti[j]) / Globals.c);
                 }
             }
             return diference.ToArray();
@@ -126,16 +137,6 @@ namespace VypocetSouradnicVysilace.Tests
                 Napis(form, "txtBoxDelta" + Dvojice[k], diference[k]);
             }
             Stiskni(form, "tabPageNastaveniDiferenci", "btnNastavitDiference");
-        }
-
-        public static List<Souradnice3D> SeznamPrijimacu()
-        {
-            var seznam = new List<Souradnice3D>();
-            for (int i = 0; i < Prijimace.GetLength(0); i++)
-            {
-                seznam.Add(new Souradnice3D(Prijimace[i, 0], Prijimace[i, 1], Prijimace[i, 2], "R" + i));
-            }
-            return seznam;
         }
     }
 }

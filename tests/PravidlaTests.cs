@@ -20,9 +20,10 @@ namespace VypocetSouradnicVysilace.Tests
         [Fact]
         public void ReziduumJeNuloveJenVeVysilaciAVPoradiDvojic()
         {
-            var x = SeznamPrijimacu().Select(p => p.x).ToArray();
-            var y = SeznamPrijimacu().Select(p => p.y).ToArray();
-            var z = SeznamPrijimacu().Select(p => p.z).ToArray();
+            var prijimace = Prijimace();
+            var x = prijimace.Select(p => p.x).ToArray();
+            var y = prijimace.Select(p => p.y).ToArray();
+            var z = prijimace.Select(p => p.z).ToArray();
             var diference = Diference(Vysilac);
 
             Assert.Equal(0, MatOperace.PRvysledekPodminky3D(x, y, z, Vysilac.x, Vysilac.y, Vysilac.z, diference, 4), 6);
@@ -37,7 +38,7 @@ namespace VypocetSouradnicVysilace.Tests
         [Fact]
         public void PocatecniReseniJeBodMrizkyBlizkySvemuOdhadu()
         {
-            var prijimace = SeznamPrijimacu();
+            var prijimace = Prijimace();
             var diference = Diference(new Souradnice3D(14300, 6200, 3000));
 
             var reseni = new PocatecniReseni().spocitejPR(prijimace, 4, diference);
