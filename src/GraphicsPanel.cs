@@ -182,6 +182,10 @@ namespace VypocetSouradnicVysilace
         /// </summary>
         public void setKonfElipsa(KonfidencniElipsa konfElipsa)
         {
+            if (this.konfElipsa != null)
+            {
+                this.konfElipsa.Dispose();
+            }
             this.konfElipsa = konfElipsa;
             this.Refresh();
         }
@@ -448,6 +452,8 @@ namespace VypocetSouradnicVysilace
         {
             base.OnMouseUp(e);
             flagMouseDown = false;
+            spodniMouse = -999;
+            levaMouse = -999;
             this.Cursor = Cursors.Cross;
             Cursor.Position = new Point(curPositionSpodni, curPositionLeva);
         }
@@ -576,6 +582,7 @@ namespace VypocetSouradnicVysilace
             Pen pen = new Pen(Color.LightBlue, 2f);
             g.DrawLine(pen, poziceMysiDrawSpodni, 0, poziceMysiDrawSpodni, this.Height);
             g.DrawLine(pen, 0, poziceMysiDrawLeva, this.Width, poziceMysiDrawLeva);
+            pen.Dispose();
         }
 
         /// <summary>
@@ -583,7 +590,7 @@ namespace VypocetSouradnicVysilace
         /// </summary>
         private void vykresliPoziciMysi()
         {
-            Brush brush = new SolidBrush(Color.Blue);
+            Brush brush = Brushes.Blue;
             string text;
             //this.Width - 150 - aby text nezanikal o pravou stěnu panoplátna
             //this.Height - 50 - aby text nezanikal o spodní stěnu panoplátna
@@ -630,9 +637,10 @@ namespace VypocetSouradnicVysilace
         /// </summary>
         private void vykresliNapovedu()
         {
-            Font font = new Font(new FontFamily("Arial"), 10, FontStyle.Bold);
-            g.FillRectangle(new SolidBrush(Color.Black), this.Width - 108, -1, 108, 18);
-            g.DrawString(napovedaPanelu, font, new SolidBrush(Color.LightGray), new Point(this.Width - 108, 0));
+            Font font = new Font("Arial", 10, FontStyle.Bold);
+            g.FillRectangle(Brushes.Black, this.Width - 108, -1, 108, 18);
+            g.DrawString(napovedaPanelu, font, Brushes.LightGray, new Point(this.Width - 108, 0));
+            font.Dispose();
         }
 
         /// <summary>
@@ -640,13 +648,14 @@ namespace VypocetSouradnicVysilace
         /// </summary>
         private void vykresliPopiskyOs()
         {
-            Font font = new Font(new FontFamily("Arial"), 8, FontStyle.Italic);
+            Font font = new Font("Arial", 8, FontStyle.Italic);
             g.DrawString("(" + Math.Round(realMinSpodniOsa, 0) + ";" + Math.Round(realMaxSpodniOsa, 0) + ")", font,
-                         new SolidBrush(Color.Black), new Point(this.Width / 2 - 20, this.Height - 23));
+                         Brushes.Black, new Point(this.Width / 2 - 20, this.Height - 23));
             g.RotateTransform(-90);
             g.DrawString("(" + Math.Round(realMinLevaOsa, 0) + ";" + Math.Round(realMaxLevaOsa, 0) + ")", font,
-                         new SolidBrush(Color.Black), new Point(-1 * this.Height / 2, 10));
+                         Brushes.Black, new Point(-1 * this.Height / 2, 10));
             g.ResetTransform();
+            font.Dispose();
         }
 
         /// <summary>
@@ -656,34 +665,35 @@ namespace VypocetSouradnicVysilace
         {
             int lideltko = 7;
             int pdeltko = 7;
-            Font font = new Font(new FontFamily("Arial"), 10, FontStyle.Bold);
+            Font font = new Font("Arial", 10, FontStyle.Bold);
 
             //leva osa        
-            g.DrawLine(new Pen(Color.Black, 1), pdeltko - 1, 10, pdeltko - 1, this.Height - 1);
-            g.DrawLine(new Pen(Color.Black, 1), pdeltko, 10, pdeltko, this.Height - 1);
-            g.DrawLine(new Pen(Color.Black, 1), pdeltko + 1, 10, pdeltko + 1, this.Height - 1);
+            g.DrawLine(Pens.Black, pdeltko - 1, 10, pdeltko - 1, this.Height - 1);
+            g.DrawLine(Pens.Black, pdeltko, 10, pdeltko, this.Height - 1);
+            g.DrawLine(Pens.Black, pdeltko + 1, 10, pdeltko + 1, this.Height - 1);
             //sipka
-            g.DrawLine(new Pen(Color.Black, 1), pdeltko - 1, 9, pdeltko - 1 + 5, 20);
-            g.DrawLine(new Pen(Color.Black, 1), pdeltko, 9, pdeltko + 5, 20);
-            g.DrawLine(new Pen(Color.Black, 1), pdeltko + 1, 9, pdeltko + 1 + 5, 20);
-            g.DrawLine(new Pen(Color.Black, 1), pdeltko - 1, 9, pdeltko - 1 - 5, 20);
-            g.DrawLine(new Pen(Color.Black, 1), pdeltko, 9, pdeltko - 5, 20);
-            g.DrawLine(new Pen(Color.Black, 1), pdeltko + 1, 9, pdeltko + 1 - 5, 20);
+            g.DrawLine(Pens.Black, pdeltko - 1, 9, pdeltko - 1 + 5, 20);
+            g.DrawLine(Pens.Black, pdeltko, 9, pdeltko + 5, 20);
+            g.DrawLine(Pens.Black, pdeltko + 1, 9, pdeltko + 1 + 5, 20);
+            g.DrawLine(Pens.Black, pdeltko - 1, 9, pdeltko - 1 - 5, 20);
+            g.DrawLine(Pens.Black, pdeltko, 9, pdeltko - 5, 20);
+            g.DrawLine(Pens.Black, pdeltko + 1, 9, pdeltko + 1 - 5, 20);
 
             //spodni osa
-            g.DrawLine(new Pen(Color.Black, 1), 0, this.Height - lideltko - 1, this.Width - 1 - 10, this.Height - lideltko - 1);
-            g.DrawLine(new Pen(Color.Black, 1), 0, this.Height - lideltko, this.Width - 1 - 10, this.Height - lideltko);
-            g.DrawLine(new Pen(Color.Black, 1), 0, this.Height - lideltko + 1, this.Width - 1 - 10, this.Height - lideltko + 1);
+            g.DrawLine(Pens.Black, 0, this.Height - lideltko - 1, this.Width - 1 - 10, this.Height - lideltko - 1);
+            g.DrawLine(Pens.Black, 0, this.Height - lideltko, this.Width - 1 - 10, this.Height - lideltko);
+            g.DrawLine(Pens.Black, 0, this.Height - lideltko + 1, this.Width - 1 - 10, this.Height - lideltko + 1);
             //sipka
-            g.DrawLine(new Pen(Color.Black, 1), this.Width - 1 - 10, this.Height - lideltko - 1, this.Width - 1 - 20, this.Height - lideltko - 1 - 5);
-            g.DrawLine(new Pen(Color.Black, 1), this.Width - 1 - 10, this.Height - lideltko, this.Width - 1 - 20, this.Height - lideltko - 5);
-            g.DrawLine(new Pen(Color.Black, 1), this.Width - 1 - 10, this.Height - lideltko + 1, this.Width - 1 - 20, this.Height - lideltko + 1 - 5);
-            g.DrawLine(new Pen(Color.Black, 1), this.Width - 1 - 10, this.Height - lideltko - 1, this.Width - 1 - 20, this.Height - lideltko - 1 + 5);
-            g.DrawLine(new Pen(Color.Black, 1), this.Width - 1 - 10, this.Height - lideltko, this.Width - 1 - 20, this.Height - lideltko + 5);
-            g.DrawLine(new Pen(Color.Black, 1), this.Width - 1 - 10, this.Height - lideltko + 1, this.Width - 1 - 20, this.Height - lideltko + 1 + 5);
+            g.DrawLine(Pens.Black, this.Width - 1 - 10, this.Height - lideltko - 1, this.Width - 1 - 20, this.Height - lideltko - 1 - 5);
+            g.DrawLine(Pens.Black, this.Width - 1 - 10, this.Height - lideltko, this.Width - 1 - 20, this.Height - lideltko - 5);
+            g.DrawLine(Pens.Black, this.Width - 1 - 10, this.Height - lideltko + 1, this.Width - 1 - 20, this.Height - lideltko + 1 - 5);
+            g.DrawLine(Pens.Black, this.Width - 1 - 10, this.Height - lideltko - 1, this.Width - 1 - 20, this.Height - lideltko - 1 + 5);
+            g.DrawLine(Pens.Black, this.Width - 1 - 10, this.Height - lideltko, this.Width - 1 - 20, this.Height - lideltko + 5);
+            g.DrawLine(Pens.Black, this.Width - 1 - 10, this.Height - lideltko + 1, this.Width - 1 - 20, this.Height - lideltko + 1 + 5);
 
-            g.DrawString(levaOsaNazev.ToString(), font, new SolidBrush(Color.Black), new Point(10, 0));
-            g.DrawString(spodniOsaNazev.ToString(), font, new SolidBrush(Color.Black), new Point(this.Width - 10, this.Height - 20));
+            g.DrawString(levaOsaNazev.ToString(), font, Brushes.Black, new Point(10, 0));
+            g.DrawString(spodniOsaNazev.ToString(), font, Brushes.Black, new Point(this.Width - 10, this.Height - 20));
+            font.Dispose();
         }
 
         /// <summary>
@@ -730,8 +740,11 @@ namespace VypocetSouradnicVysilace
         /// <param name="barva">Barva bodu</param>
         private void kresliBodBarva(double x, double y, Color barva)
         {
-            g.FillEllipse(new SolidBrush(barva), realToPixX(x) - deltaKresleni, realToPixY(y) - deltaKresleni, deltaKresleni * 2, deltaKresleni * 2);
-            g.DrawEllipse(new Pen(Color.Black, 1), realToPixX(x) - deltaKresleni, realToPixY(y) - deltaKresleni, deltaKresleni * 2, deltaKresleni * 2);
+            using (Brush brush = new SolidBrush(barva))
+            {
+                g.FillEllipse(brush, realToPixX(x) - deltaKresleni, realToPixY(y) - deltaKresleni, deltaKresleni * 2, deltaKresleni * 2);
+            }
+            g.DrawEllipse(Pens.Black, realToPixX(x) - deltaKresleni, realToPixY(y) - deltaKresleni, deltaKresleni * 2, deltaKresleni * 2);
         }
 
         /// <summary>
@@ -765,7 +778,11 @@ namespace VypocetSouradnicVysilace
         /// <param name="text">Text popisku</param>
         private void kresliPopisekBoduBarva(Color barva, double x, double y, string text)
         {
-            g.DrawString(text, new Font("Arial", 12, FontStyle.Bold), new SolidBrush(barva), new Point(realToPixX(x), realToPixY(y) - 10 - 12));
+            using (Font font = new Font("Arial", 12, FontStyle.Bold))
+            using (Brush brush = new SolidBrush(barva))
+            {
+                g.DrawString(text, font, brush, new Point(realToPixX(x), realToPixY(y) - 10 - 12));
+            }
         }
 
         /// <summary>
@@ -777,7 +794,11 @@ namespace VypocetSouradnicVysilace
         /// <param name="barva">Barva textu popisku</param>
         private void kresliSouradniceBoduBarva(double x, double y, string text, Color barva)
         {
-            g.DrawString(text, new Font("Arial", 8, FontStyle.Bold), new SolidBrush(barva), new Point(realToPixX(x) + 8, realToPixY(y) - 4));
+            using (Font font = new Font("Arial", 8, FontStyle.Bold))
+            using (Brush brush = new SolidBrush(barva))
+            {
+                g.DrawString(text, font, brush, new Point(realToPixX(x) + 8, realToPixY(y) - 4));
+            }
         }
 
         /// <summary>

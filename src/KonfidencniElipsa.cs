@@ -75,7 +75,7 @@ namespace VypocetSouradnicVysilace
             font = new Font(new FontFamily("Verdana"), 8, FontStyle.Bold);
             osyFont = new Font(new FontFamily("Verdana"), 6, FontStyle.Bold);
 
-            int i = 3;
+            int i = 2;
 
             a1 = 1 / Math.Sqrt(vlastniCisla[0, 0] / chi[i]);
             a2 = 1 / Math.Sqrt(vlastniCisla[1, 0] / chi[i]);
@@ -83,6 +83,18 @@ namespace VypocetSouradnicVysilace
             initSS();
            
           
+        }
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                redPen.Dispose();
+                greenPen.Dispose();
+                blackPen.Dispose();
+                font.Dispose();
+                osyFont.Dispose();
+            }
+            base.Dispose(disposing);
         }
         private void initSS()
         {
@@ -137,21 +149,21 @@ namespace VypocetSouradnicVysilace
             g.SmoothingMode = SmoothingMode.AntiAlias;
 
             //Zobrazeni okraje
-            g.DrawRectangle(new Pen(System.Drawing.Color.LightGray), new Rectangle(0, 0, this.Width - 1, this.Height - 1));
+            g.DrawRectangle(Pens.LightGray, new Rectangle(0, 0, this.Width - 1, this.Height - 1));
 
             //Zobrazeni titulku
-            g.DrawString("Konfidenční elipsa", font, new SolidBrush(System.Drawing.Color.Green), 40.0f, 0.0f);
+            g.DrawString("Konfidenční elipsa", font, Brushes.Green, 40.0f, 0.0f);
 
             //Kresleni konfidencni elipsy
             kresliKonfElipsu(g);
            
             //Zobrazeni bodu P
-            g.FillEllipse(new SolidBrush(System.Drawing.Color.Red), realToPixX(stred.spodni)-2, realToPixY(stred.leva)-2, 4, 4);
+            g.FillEllipse(Brushes.Red, realToPixX(stred.spodni)-2, realToPixY(stred.leva)-2, 4, 4);
             g.DrawEllipse(blackPen, realToPixX(stred.spodni)-2, realToPixY(stred.leva)-2, 4, 4);
-            g.DrawString("P", font, new SolidBrush(System.Drawing.Color.Red), new Point(realToPixX(stred.spodni), realToPixY(stred.leva)-15));
+            g.DrawString("P", font, Brushes.Red, new Point(realToPixX(stred.spodni), realToPixY(stred.leva)-15));
            
             //Reálně zaokrouhlené souřadnice prostředku elipsy
-            g.DrawString("[" + Math.Round(stred.spodni,2) + ";" + Math.Round(stred.leva,2) + "]", osyFont, new SolidBrush(System.Drawing.Color.Red), new Point(realToPixX(stred.spodni)+3, realToPixY(stred.leva)+3));
+            g.DrawString("[" + Math.Round(stred.spodni,2) + ";" + Math.Round(stred.leva,2) + "]", osyFont, Brushes.Red, new Point(realToPixX(stred.spodni)+3, realToPixY(stred.leva)+3));
            
             //Zobrazeni rozmeru na osach.
             kresliOsy(g);
@@ -161,10 +173,10 @@ namespace VypocetSouradnicVysilace
         private void kresliOsy(Graphics g)
         {
             //Kresleni A osy
-            g.DrawString(Math.Round(pixToRealX(185),2)+"", osyFont, new SolidBrush(System.Drawing.Color.Green), new Point(140, 190));
+            g.DrawString(Math.Round(pixToRealX(185),2)+"", osyFont, Brushes.Green, new Point(140, 190));
             g.DrawLine(greenPen, new Point(185, 190), new Point(185, 180));
 
-            g.DrawString(Math.Round(pixToRealX(15),2) + "", osyFont, new SolidBrush(System.Drawing.Color.Green), new Point(10, 190));
+            g.DrawString(Math.Round(pixToRealX(15),2) + "", osyFont, Brushes.Green, new Point(10, 190));
 
             g.DrawLine(greenPen, new Point(15, 190), new Point(15, 180));
 
@@ -173,9 +185,9 @@ namespace VypocetSouradnicVysilace
             //Kresleni B osy
             g.RotateTransform(90.0f);
             
-            g.DrawString(Math.Round(pixToRealY(15),2) + "", osyFont, new SolidBrush(System.Drawing.Color.Green), new Point(5, -11));
+            g.DrawString(Math.Round(pixToRealY(15),2) + "", osyFont, Brushes.Green, new Point(5, -11));
 
-            g.DrawString(Math.Round(pixToRealY(185),2) + "", osyFont, new SolidBrush(System.Drawing.Color.Green), new Point(150, -11));
+            g.DrawString(Math.Round(pixToRealY(185),2) + "", osyFont, Brushes.Green, new Point(150, -11));
 
             g.ResetTransform();
 

@@ -14,7 +14,7 @@ namespace VypocetSouradnicVysilace
         /// </summary>
         /// <param name="cislo">Číslo, ze kterého chceme počítat faktoriál</param>
         /// <returns></returns>
-        public static int faktorial(int cislo)
+        public static BigInteger faktorial(int cislo)
         {
             if (cislo <= 1)
             {
@@ -32,7 +32,7 @@ namespace VypocetSouradnicVysilace
 
         public static int n_nad_k(int n, int k)
         {
-            return faktorial(n) / (faktorial(k) * faktorial(n - k));
+            return (int)(faktorial(n) / (faktorial(k) * faktorial(n - k)));
         }
 
         /// <summary>

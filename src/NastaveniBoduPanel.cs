@@ -339,7 +339,7 @@ namespace VypocetSouradnicVysilace
         
         protected void btnNastavitDiference_Click(object sender, EventArgs e) 
         {
-            diference = new double[pocetBodu, pocetBodu];
+            double[,] diference = new double[pocetBodu, pocetBodu];
             TextBox txtBoxDelta = null;
             try {
                 for (int i = 0; i < pocetBodu - 1; i++)
@@ -355,6 +355,7 @@ namespace VypocetSouradnicVysilace
                         diference[i, j] = double.Parse(txtBoxDelta.Text);
                     }
                 }
+                this.diference = diference;
                 spravcePanelu.setDiference(diference);
             }
             catch (Exception exception) 
@@ -371,6 +372,8 @@ namespace VypocetSouradnicVysilace
             spravcePanelu.setPocetBodu(pocetBodu);
            
             this.Controls.Remove(tabControl);
+            //číselník, který událost vyvolal, ještě dokončuje svou obsluhu myši, proto se uvolní až po ní
+            this.BeginInvoke(new MethodInvoker(tabControl.Dispose));
             generujTabPage();
             nactiSouradnicePrijimacu();
             spravcePanelu.refreshVsechnyPanely();
@@ -380,6 +383,7 @@ namespace VypocetSouradnicVysilace
         {
             NumericUpDown numUpDown = (NumericUpDown)this.Controls.Find("numUpDownBoxPocetPrijimacu", true).FirstOrDefault();
             pocetBodu = (int)numUpDown.Value;
+            fromNumUp = true;
             spravcePanelu.setPocetBodu(pocetBodu);
             TextBox txtW = (TextBox)this.Controls.Find("txtW", true).FirstOrDefault();
             TextBox txtEpsilon = (TextBox)this.Controls.Find("txtEpsilon", true).FirstOrDefault();
@@ -435,6 +439,7 @@ namespace VypocetSouradnicVysilace
             }
 
             this.Controls.Remove(tabControl);
+            tabControl.Dispose();
             generujTabPage();
             nactiSouradnicePrijimacu();
             spravcePanelu.refreshVsechnyPanely();

@@ -96,7 +96,7 @@ namespace VypocetSouradnicVysilace
                 mrizka.Enqueue(new PrvekMrizky(3, new Souradnice3D(prumerX - posun, prumerY + posun, prumerZ), true, false, false, true));
             }
             //odtestování diagonálních kvadrantů - v případě rozdílnosti v řádu do 100
-            if ((vysledky.ElementAt(1).Key - vysledky.ElementAt(2).Key) < 100)
+            if ((vysledky.ElementAt(2).Value - vysledky.ElementAt(1).Value) < 100)
             {
                 // The third-ranked corner is enqueued with the same growth flags used above.
                 switch (vysledky.ElementAt(2).Key)

@@ -15,6 +15,7 @@ namespace VypocetSouradnicVysilace.Tests
         public void PocetDvojicJeKombinacniCislo()
         {
             Assert.Equal(new[] { 3, 6, 10, 15, 21, 28 }, Enumerable.Range(3, 6).Select(n => MatOperace.n_nad_k(n, 2)));
+            Assert.Equal(78, MatOperace.n_nad_k(13, 2));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using MathNet.Numerics.LinearAlgebra;
 using Xunit;
 using static VypocetSouradnicVysilace.Tests.Pomoc;
 
@@ -129,7 +130,9 @@ namespace VypocetSouradnicVysilace.Tests
                     Assert.Equal(ocekavano[pohled.Key], new[] { pocatek.spodni, pocatek.leva });
                     Assert.Equal(ocekavano[pohled.Key][0], odhad.spodni, 3);
                     Assert.Equal(ocekavano[pohled.Key][1], odhad.leva, 3);
-                    Assert.NotNull(Pole<KonfidencniElipsa>(pohled.Value, "konfElipsa"));
+                    // Poloosa a1 = sqrt(chi2 / vlastní číslo) s 95% kvantilem chi-kvadrát pro 2 stupně volnosti.
+                    var elipsa = Pole<KonfidencniElipsa>(pohled.Value, "konfElipsa");
+                    Assert.Equal(5.991476, Math.Pow(Pole<double>(elipsa, "a1"), 2) * Pole<Matrix<double>>(elipsa, "vlastniCisla")[0, 0], 4);
                 }
 
                 string zprava = File.ReadAllText(Directory.GetFiles("Export", "*.txt").Single());
