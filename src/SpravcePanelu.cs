@@ -10,16 +10,16 @@ namespace VypocetSouradnicVysilace
 {
     public class SpravcePanelu : TableLayoutPanel
     {
-        private GraphicsPanel pnlNarys_XY;
-        private GraphicsPanel pnlBokorys_YZ;
-        private GraphicsPanel pnlPudorys_XZ;
+        private GraphicsPanel pnlPudorys_XY;
+        private GraphicsPanel pnlNarys_YZ;
+        private GraphicsPanel pnlBokorys_XZ;
         private NastaveniBoduPanel pnlNastaveni;
         private List<Souradnice3D> souradniceVsechny;
         private double[] diference;
 
-        private List<Souradnice2D> souradniceNarys_XY;
-        private List<Souradnice2D> souradniceBokorys_YZ;
-        private List<Souradnice2D> souradnicePudorys_XZ;
+        private List<Souradnice2D> souradnicePudorys_XY;
+        private List<Souradnice2D> souradniceNarys_YZ;
+        private List<Souradnice2D> souradniceBokorys_XZ;
         private Odhady odhady;
         private int pocetBodu;
 
@@ -31,9 +31,9 @@ namespace VypocetSouradnicVysilace
             diference = null;
 
             souradniceVsechny = new List<Souradnice3D>();
-            souradniceNarys_XY = new List<Souradnice2D>();
-            souradniceBokorys_YZ = new List<Souradnice2D>();
-            souradnicePudorys_XZ = new List<Souradnice2D>();
+            souradnicePudorys_XY = new List<Souradnice2D>();
+            souradniceNarys_YZ = new List<Souradnice2D>();
+            souradniceBokorys_XZ = new List<Souradnice2D>();
 
             init(sirka, vyska);
 
@@ -54,51 +54,51 @@ namespace VypocetSouradnicVysilace
             Image img;
 
             #region Iniciace panelu s rovinou XY
-            pnlNarys_XY = new GraphicsPanel(sirkaPanel, vyskaPanel);
-            pnlNarys_XY.setSS(0, 100000, 0, 100000);
+            pnlPudorys_XY = new GraphicsPanel(sirkaPanel, vyskaPanel);
+            pnlPudorys_XY.setSS(0, 100000, 0, 100000);
 
             img = Image.FromFile("images/radar_zvrchu.png");
-            pnlNarys_XY.setImageRadar(img);
+            pnlPudorys_XY.setImageRadar(img);
             img = Image.FromFile("images/letadlo_zvrchu.png");
 
-            pnlNarys_XY.setImageLetadlo(img);
-            pnlNarys_XY.setOsy('x', 'y');
-            pnlNarys_XY.setNapovedaPanelu("   Pohled shora");
+            pnlPudorys_XY.setImageLetadlo(img);
+            pnlPudorys_XY.setOsy('x', 'y');
+            pnlPudorys_XY.setNapovedaPanelu("   Pohled shora");
             #endregion
 
             #region Iniciace panelu s rovinou YZ
-            pnlBokorys_YZ = new GraphicsPanel(sirkaPanel, vyskaPanel);
-            pnlBokorys_YZ.setSS(0, 100000, 0, 10000);
+            pnlNarys_YZ = new GraphicsPanel(sirkaPanel, vyskaPanel);
+            pnlNarys_YZ.setSS(0, 100000, 0, 10000);
 
             img = Image.FromFile("images/radar_zepredu.png");
-            pnlBokorys_YZ.setImageRadar(img);
+            pnlNarys_YZ.setImageRadar(img);
             img = Image.FromFile("images/letadlo_zepredu.png");
 
-            pnlBokorys_YZ.setImageLetadlo(img);
-            pnlBokorys_YZ.setOsy('y', 'z');
-            pnlBokorys_YZ.setNapovedaPanelu(" Pohled zpředu");
+            pnlNarys_YZ.setImageLetadlo(img);
+            pnlNarys_YZ.setOsy('y', 'z');
+            pnlNarys_YZ.setNapovedaPanelu(" Pohled zpředu");
             #endregion
 
             #region Inicace panelu s rovinou XZ
-            pnlPudorys_XZ = new GraphicsPanel(sirkaPanel, vyskaPanel);
-            pnlPudorys_XZ.setSS(0, 100000, 0, 10000);
+            pnlBokorys_XZ = new GraphicsPanel(sirkaPanel, vyskaPanel);
+            pnlBokorys_XZ.setSS(0, 100000, 0, 10000);
 
             img = Image.FromFile("images/radar_zestrany.png");
-            pnlPudorys_XZ.setImageRadar(img);
+            pnlBokorys_XZ.setImageRadar(img);
             img = Image.FromFile("images/letadlo_zestrany.png");
 
-            pnlPudorys_XZ.setImageLetadlo(img);
-            pnlPudorys_XZ.setOsy('x', 'z');
-            pnlPudorys_XZ.setNapovedaPanelu(" Pohled z boku");
+            pnlBokorys_XZ.setImageLetadlo(img);
+            pnlBokorys_XZ.setOsy('x', 'z');
+            pnlBokorys_XZ.setNapovedaPanelu(" Pohled z boku");
             #endregion
 
             #region Iniciace panelu pro nastavení parametrů
             pnlNastaveni = new NastaveniBoduPanel(sirkaPanel, vyskaPanel, this);
             #endregion
 
-            Controls.Add(pnlPudorys_XZ, 1, 0);
-            Controls.Add(pnlBokorys_YZ, 0, 0);
-            Controls.Add(pnlNarys_XY, 0, 1);
+            Controls.Add(pnlBokorys_XZ, 1, 0);
+            Controls.Add(pnlNarys_YZ, 0, 0);
+            Controls.Add(pnlPudorys_XY, 0, 1);
             Controls.Add(pnlNastaveni, 1, 1);
         }
 
@@ -106,29 +106,29 @@ namespace VypocetSouradnicVysilace
         {
             napln2D_souradnice_z_3D_souradnic();
 
-            pnlNarys_XY.Refresh();
-            pnlBokorys_YZ.Refresh();
-            pnlPudorys_XZ.Refresh();
+            pnlPudorys_XY.Refresh();
+            pnlNarys_YZ.Refresh();
+            pnlBokorys_XZ.Refresh();
         }
 
         private void napln2D_souradnice_z_3D_souradnic()
         {
-            souradniceNarys_XY.Clear();
-            souradniceBokorys_YZ.Clear();
-            souradnicePudorys_XZ.Clear();
+            souradnicePudorys_XY.Clear();
+            souradniceNarys_YZ.Clear();
+            souradniceBokorys_XZ.Clear();
             for (int i = 0; i < souradniceVsechny.Count; i++)
             {
-                souradniceNarys_XY.Add(
+                souradnicePudorys_XY.Add(
                     new Souradnice2D(souradniceVsechny[i].x, souradniceVsechny[i].y, souradniceVsechny[i].nazev));
-                souradniceBokorys_YZ.Add(
+                souradniceNarys_YZ.Add(
                     new Souradnice2D(souradniceVsechny[i].y, souradniceVsechny[i].z, souradniceVsechny[i].nazev));
-                souradnicePudorys_XZ.Add(
+                souradniceBokorys_XZ.Add(
                     new Souradnice2D(souradniceVsechny[i].x, souradniceVsechny[i].z, souradniceVsechny[i].nazev));
             }
 
-            pnlNarys_XY.setBody(souradniceNarys_XY);
-            pnlBokorys_YZ.setBody(souradniceBokorys_YZ);
-            pnlPudorys_XZ.setBody(souradnicePudorys_XZ);
+            pnlPudorys_XY.setBody(souradnicePudorys_XY);
+            pnlNarys_YZ.setBody(souradniceNarys_YZ);
+            pnlBokorys_XZ.setBody(souradniceBokorys_XZ);
         }
 
 
@@ -140,16 +140,16 @@ namespace VypocetSouradnicVysilace
 
         public void checkBoxesChange(kresliMoznosti typ, bool value)
         {
-            pnlNarys_XY.setKresleniNastaveniCheckboxy(typ, value);
-            pnlBokorys_YZ.setKresleniNastaveniCheckboxy(typ, value);
-            pnlPudorys_XZ.setKresleniNastaveniCheckboxy(typ, value);
+            pnlPudorys_XY.setKresleniNastaveniCheckboxy(typ, value);
+            pnlNarys_YZ.setKresleniNastaveniCheckboxy(typ, value);
+            pnlBokorys_XZ.setKresleniNastaveniCheckboxy(typ, value);
         }
 
         public void setMeritko(int value)
         {
-            pnlNarys_XY.setMeritko(value);
-            pnlBokorys_YZ.setMeritko(value);
-            pnlPudorys_XZ.setMeritko(value);
+            pnlPudorys_XY.setMeritko(value);
+            pnlNarys_YZ.setMeritko(value);
+            pnlBokorys_XZ.setMeritko(value);
         }
 
         public void setTextBoxySS(
@@ -160,9 +160,9 @@ namespace VypocetSouradnicVysilace
             TextBox minZ,
             TextBox maxZ)
         {
-            pnlNarys_XY.setTextBoxySS(minX, maxX, minY, maxY);
-            pnlPudorys_XZ.setTextBoxySS(minX, maxX, minZ, maxZ);
-            pnlBokorys_YZ.setTextBoxySS(minY, maxY, minZ, maxZ);
+            pnlPudorys_XY.setTextBoxySS(minX, maxX, minY, maxY);
+            pnlBokorys_XZ.setTextBoxySS(minX, maxX, minZ, maxZ);
+            pnlNarys_YZ.setTextBoxySS(minY, maxY, minZ, maxZ);
         }
         public void setSS(
             double minX, 
@@ -172,9 +172,9 @@ namespace VypocetSouradnicVysilace
             double minZ, 
             double maxZ)
         {
-            pnlNarys_XY.setSS(minX, maxX, minY, maxY);
-            pnlPudorys_XZ.setSS(minX, maxX, minZ, maxZ);
-            pnlBokorys_YZ.setSS(minY, maxY, minZ, maxZ);
+            pnlPudorys_XY.setSS(minX, maxX, minY, maxY);
+            pnlBokorys_XZ.setSS(minX, maxX, minZ, maxZ);
+            pnlNarys_YZ.setSS(minY, maxY, minZ, maxZ);
         }
         public void setDiference(double[,] diference)
         {
@@ -241,9 +241,9 @@ namespace VypocetSouradnicVysilace
             Souradnice2D pr_xy = new Souradnice2D(pr3D.x, pr3D.y);
             Souradnice2D pr_xz = new Souradnice2D(pr3D.x, pr3D.z);
             Souradnice2D pr_yz = new Souradnice2D(pr3D.y, pr3D.z);
-            pnlNarys_XY.setPocatecniReseni(pr_xy);
-            pnlPudorys_XZ.setPocatecniReseni(pr_xz);
-            pnlBokorys_YZ.setPocatecniReseni(pr_yz);
+            pnlPudorys_XY.setPocatecniReseni(pr_xy);
+            pnlBokorys_XZ.setPocatecniReseni(pr_xz);
+            pnlNarys_YZ.setPocatecniReseni(pr_yz);
 
             // Vypočitej odhady + kovarianci
             odhady.nastavPocatecniReseni(pr3D);
@@ -254,23 +254,23 @@ namespace VypocetSouradnicVysilace
             Souradnice2D p_xz = new Souradnice2D(gamma[0, 0], gamma[2, 0]);
             Souradnice2D p_yz = new Souradnice2D(gamma[1, 0], gamma[2, 0]);
 
-            pnlNarys_XY.setSouradniceLetadla(p_xy);
-            pnlPudorys_XZ.setSouradniceLetadla(p_xz);
-            pnlBokorys_YZ.setSouradniceLetadla(p_yz);
+            pnlPudorys_XY.setSouradniceLetadla(p_xy);
+            pnlBokorys_XZ.setSouradniceLetadla(p_xz);
+            pnlNarys_YZ.setSouradniceLetadla(p_yz);
 
 
-            var var2d_xy = odhady.vypocitejVarGammaDvaStriska().Inverse();
-            var var2d_xz = MatOperace.varMatice2DProKonfElipsu(var2d_xy, projekce.xy);
-            var var2d_xy_konf_el_2d = MatOperace.varMatice2DProKonfElipsu(var2d_xy, projekce.xz);
-            var var2d_xy_konf_el_3d = MatOperace.varMatice2DProKonfElipsu(var2d_xy, projekce.yz);
+            var var3d = odhady.vypocitejVarGammaDvaStriska().Inverse();
+            var var2d_xy = MatOperace.varMatice2DProKonfElipsu(var3d, projekce.xy);
+            var var2d_xz = MatOperace.varMatice2DProKonfElipsu(var3d, projekce.xz);
+            var var2d_yz = MatOperace.varMatice2DProKonfElipsu(var3d, projekce.yz);
 
-            KonfidencniElipsa el_xy = new KonfidencniElipsa(var2d_xz, new Souradnice2D(gamma[0, 0], gamma[1, 0]), pocetBodu);
-            KonfidencniElipsa el_xz = new KonfidencniElipsa(var2d_xy_konf_el_2d, new Souradnice2D(gamma[0, 0], gamma[2, 0]), pocetBodu);
-            KonfidencniElipsa el_yz = new KonfidencniElipsa(var2d_xy_konf_el_3d, new Souradnice2D(gamma[1, 0], gamma[2, 0]), pocetBodu);
+            KonfidencniElipsa el_xy = new KonfidencniElipsa(var2d_xy, new Souradnice2D(gamma[0, 0], gamma[1, 0]), pocetBodu);
+            KonfidencniElipsa el_xz = new KonfidencniElipsa(var2d_xz, new Souradnice2D(gamma[0, 0], gamma[2, 0]), pocetBodu);
+            KonfidencniElipsa el_yz = new KonfidencniElipsa(var2d_yz, new Souradnice2D(gamma[1, 0], gamma[2, 0]), pocetBodu);
 
-            pnlNarys_XY.setKonfElipsa(el_xy);
-            pnlPudorys_XZ.setKonfElipsa(el_xz);
-            pnlBokorys_YZ.setKonfElipsa(el_yz);
+            pnlPudorys_XY.setKonfElipsa(el_xy);
+            pnlBokorys_XZ.setKonfElipsa(el_xz);
+            pnlNarys_YZ.setKonfElipsa(el_yz);
 
             // Export dat do textového souboru
 
