@@ -323,8 +323,8 @@ namespace VypocetSouradnicVysilace
             double realPosunSpodni = 0.5 * (realMaxSpodniOsa - realMinSpodniOsa) * procentaSpodni / 100.0;
             double realPosunLeva = 0.5 * (realMaxLevaOsa - realMinLevaOsa) * procentaLeva / 100.0;
 
-            double pomerStredu_X = (double)(stred.X) / (double)Width;
-            double pomerStredu_Y = (double)(stred.Y) / (double)Height;
+            double pomerStredu_X = (double)stred.X / Width;
+            double pomerStredu_Y = (double)stred.Y / Height;
 
             realMinSpodniOsa += realPosunSpodni * pomerStredu_X;
             realMaxSpodniOsa -= realPosunSpodni * (1 - pomerStredu_X);
@@ -405,8 +405,8 @@ namespace VypocetSouradnicVysilace
             poziceMysiDrawLeva = e.Y;
 
             //Pomocné proměnné nastavení rychlosti posunu viewportu.
-            int pomSpodni = (int)((realMaxLevaOsa - realMinLevaOsa) / 500.0); if (pomSpodni < 1) pomSpodni = 1;
-            int pomLeva = (int)((realMaxSpodniOsa - realMinSpodniOsa) / 500.0); if (pomLeva < 2) pomLeva = 2;
+            int pomLeva = (int)((realMaxLevaOsa - realMinLevaOsa) / 500.0); if (pomLeva < 1) pomLeva = 1;
+            int pomSpodni = (int)((realMaxSpodniOsa - realMinSpodniOsa) / 500.0); if (pomSpodni < 2) pomSpodni = 2;
             if (flagMouseDown == true)
             {
                 //vyberem body na ktere ukazala mys v okamziku stisknuti tlacitka mysi
@@ -421,19 +421,19 @@ namespace VypocetSouradnicVysilace
 
                 //vpravo
                 if (spodniMouse < e.X)
-                    moveSpodni(-1 * pomLeva);
+                    moveSpodni(-1 * pomSpodni);
 
                 //vlevo
                 if (spodniMouse > e.X)
-                    moveSpodni(pomLeva);
+                    moveSpodni(pomSpodni);
 
                 //dolu
                 if (levaMouse < e.Y)
-                    moveLeva(pomSpodni);
+                    moveLeva(pomLeva);
 
                 //nahoru
                 if (levaMouse > e.Y)
-                    moveLeva(-1 * pomSpodni);
+                    moveLeva(-1 * pomLeva);
 
                 spodniMouse = e.X;
                 levaMouse = e.Y;
