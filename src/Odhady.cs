@@ -36,13 +36,13 @@ namespace VypocetSouradnicVysilace
         private double[] diference;
 
         /// <summary>
-        /// Precondition: souradniceVsechny holds at least pocetBodu points, and difference has no
+        /// Precondition: souradniceVsechny holds at least pocetBodu points, and diference has no
         /// more entries than Y has rows, or the copies below throw.
         /// </summary>
-        public Odhady(List<Souradnice3D> souradniceVsechny, double[] difference, int pocetBodu) 
+        public Odhady(List<Souradnice3D> souradniceVsechny, double[] diference, int pocetBodu) 
         {
             this.pocetBodu = pocetBodu;
-            this.diference = difference;
+            this.diference = diference;
             this.souradniceVsechny = souradniceVsechny;
             pocatecniReseni = new Souradnice3D(0, 0, 0);
             
@@ -59,12 +59,12 @@ namespace VypocetSouradnicVysilace
                 indexSouradnice++;
             }
 
-            // Y starts at zero, so if difference is shorter than the row count, the remaining rows
+            // Y starts at zero, so if diference is shorter than the row count, the remaining rows
             // stay 0.
             Y = Matrix<double>.Build.Dense(MatOperace.n_nad_k(pocetBodu,2),1);
-            for (int i = 0; i < difference.Length; i++)
+            for (int i = 0; i < diference.Length; i++)
             {
-                Y[i, 0] = difference[i];
+                Y[i, 0] = diference[i];
             }
             
         }
@@ -117,13 +117,11 @@ namespace VypocetSouradnicVysilace
         /// </summary>
         private double zlomekG(double R1, double R2, double Beta, double x1, double y1, double z1, double x2, double y2, double z2, double Beta1, double Beta2, double Beta3)
         {
-            double vRes = 0;
             double val1 = -1 * R1 + Beta;
             double val2 = -1 * R2 + Beta;
             double mod1 = Math.Sqrt(Math.Pow(x1 - Beta1, 2) + Math.Pow(y1 - Beta2,2) + Math.Pow(z1 - Beta3,2));
             double mod2 = Math.Sqrt(Math.Pow(x2 - Beta1, 2) + Math.Pow(y2 - Beta2, 2) + Math.Pow(z2 - Beta3, 2));
-            vRes = val1/mod1 - val2/mod2;
-            return vRes;
+            return val1/mod1 - val2/mod2;
         }
 
        
@@ -228,21 +226,19 @@ namespace VypocetSouradnicVysilace
             }
 
             this.a = Matrix<double>.Build.Dense(MatOperace.n_nad_k(pocetBodu, 2), 1, 0);
-            int raw = 0;
-            double vertikalniVzdalenost = 0;
-            double horizontalniVzdalenost = 0;
+            int radek = 0;
+            double vzdalenostI = 0;
+            double vzdalenostJ = 0;
             for (int i = 0; i < pocetBodu -1; i++)
             {
                 for (int j = i+1; j < pocetBodu; j++)
                 {
-                    // vertikalniVzdalenost is the distance to receiver i and
-                    // horizontalniVzdalenost the distance to receiver j, both in x, y and z. With
-                    // receivers at (0,0,0) and (6,8,0), a trial point at the origin and a difference
-                    // of 0, a = 0 - 10 - 0 = -10.
-                    vertikalniVzdalenost = Math.Sqrt(Math.Pow(vektorX[i] - pocatecniReseni.x,2) + Math.Pow(vektorY[i] - pocatecniReseni.y,2) + Math.Pow(souradniceVsechny[i].z - pocatecniReseni.z,2));
-                    horizontalniVzdalenost = Math.Sqrt(Math.Pow(vektorX[j] - pocatecniReseni.x,2) + Math.Pow(vektorY[j] - pocatecniReseni.y, 2) + Math.Pow(souradniceVsechny[j].z - pocatecniReseni.z,2));
-                    a[raw, 0] = vertikalniVzdalenost - horizontalniVzdalenost - Globals.c * diference[raw];
-                    raw++;
+                    // With receivers at (0,0,0) and (6,8,0), a trial point at the origin and a
+                    // difference of 0, a = 0 - 10 - 0 = -10.
+                    vzdalenostI = Math.Sqrt(Math.Pow(vektorX[i] - pocatecniReseni.x,2) + Math.Pow(vektorY[i] - pocatecniReseni.y,2) + Math.Pow(souradniceVsechny[i].z - pocatecniReseni.z,2));
+                    vzdalenostJ = Math.Sqrt(Math.Pow(vektorX[j] - pocatecniReseni.x,2) + Math.Pow(vektorY[j] - pocatecniReseni.y, 2) + Math.Pow(souradniceVsechny[j].z - pocatecniReseni.z,2));
+                    a[radek, 0] = vzdalenostI - vzdalenostJ - Globals.c * diference[radek];
+                    radek++;
                 }
             }
         }
