@@ -75,10 +75,8 @@ namespace VypocetSouradnicVysilace
             font = new Font(new FontFamily("Verdana"), 8, FontStyle.Bold);
             osyFont = new Font(new FontFamily("Verdana"), 6, FontStyle.Bold);
 
-            int i = 2;
-
-            a1 = 1 / Math.Sqrt(vlastniCisla[0, 0] / chi[i]);
-            a2 = 1 / Math.Sqrt(vlastniCisla[1, 0] / chi[i]);
+            a1 = 1 / Math.Sqrt(vlastniCisla[0, 0] / chi[2]);
+            a2 = 1 / Math.Sqrt(vlastniCisla[1, 0] / chi[2]);
 
             initSS();
            

@@ -70,7 +70,6 @@ namespace VypocetSouradnicVysilace
 
         public static Matrix<double> varMatice2DProKonfElipsu(Matrix<double> varMatice3D,projekce projekce)
         {
-            Matrix<double> palcova2D= Matrix<double>.Build.Dense(2,2,0);
             Matrix<double> matC = Matrix<double>.Build.Dense(2, 2, 0);
             Matrix<double> matD = Matrix<double>.Build.Dense(2, 1, 0);
             Matrix<double> matE = Matrix<double>.Build.Dense(1, 2, 0);
@@ -123,8 +122,7 @@ namespace VypocetSouradnicVysilace
                     matF[0, 0] = varMatice3D[0, 0];
                     break;
             }
-            palcova2D = matC-matD*matF.Inverse()*matE;
-            return palcova2D;
+            return matC-matD*matF.Inverse()*matE;
         }
 
         /// <summary>

@@ -69,29 +69,28 @@ namespace VypocetSouradnicVysilace
             //serazeni
             vysledky = vysledky.OrderBy(sort => sort.Value).ToDictionary(sort => sort.Key, sort => sort.Value);
 
-            // tmp1 and tmp2 hold the corner numbers of the first two sorted entries; they are
-            // doubles but are compared with whole corner numbers below.
-            double tmp1 = vysledky.Keys.ElementAt(0);
-            double tmp2 = vysledky.Keys.ElementAt(1);
+            // The corner numbers of the first two sorted entries.
+            int prvniKvadrant = vysledky.Keys.ElementAt(0);
+            int druhyKvadrant = vysledky.Keys.ElementAt(1);
 
              //inicializace Queue -> sem se pridavaji vybrane kvadranty
             Queue<PrvekMrizky> mrizka = new Queue<PrvekMrizky>();
             // Each selected corner may grow away from the centre: corner 0 down and left, 1 down
             // and right, 2 up and right, 3 up and left. They are enqueued in corner-number order,
             // not score order.
-            if (tmp1 == 0 || tmp2 == 0)
+            if (prvniKvadrant == 0 || druhyKvadrant == 0)
             {
                 mrizka.Enqueue(new PrvekMrizky(0, new Souradnice3D(prumerX - posun, prumerY - posun, prumerZ), false, false, true, true));
             }
-            if (tmp1 == 1 || tmp2 == 1)
+            if (prvniKvadrant == 1 || druhyKvadrant == 1)
             {
                 mrizka.Enqueue(new PrvekMrizky(1, new Souradnice3D(prumerX + posun, prumerY - posun, prumerZ), false, true, true, false));
             }
-            if (tmp1 == 2 || tmp2 == 2)
+            if (prvniKvadrant == 2 || druhyKvadrant == 2)
             {
                 mrizka.Enqueue(new PrvekMrizky(2, new Souradnice3D(prumerX + posun, prumerY + posun, prumerZ), true, true, false, false));
             }
-            if (tmp1 == 3 || tmp2 == 3)
+            if (prvniKvadrant == 3 || druhyKvadrant == 3)
             {
                 mrizka.Enqueue(new PrvekMrizky(3, new Souradnice3D(prumerX - posun, prumerY + posun, prumerZ), true, false, false, true));
             }
@@ -123,7 +122,6 @@ namespace VypocetSouradnicVysilace
             // rebuilt before each solve.
             Odhady odh = new Odhady(vsechnySouradnice, diference, pocetBodu);
             double diffX = 0, diffY = 0;
-            Souradnice3D ret = null;
 
             // The first point tested is the lowest-numbered selected corner, because enqueue order
             // followed corner numbers.
@@ -170,8 +168,7 @@ namespace VypocetSouradnicVysilace
                 {
                     found = true;
                     // The result is a fresh copy, not the grid point object that odh holds.
-                    ret = new Souradnice3D(aktualni.souradnice.x, aktualni.souradnice.y, aktualni.souradnice.z);
-                    return ret;
+                    return new Souradnice3D(aktualni.souradnice.x, aktualni.souradnice.y, aktualni.souradnice.z);
                 }
 
                 // A point that may still grow in both of its directions enqueues one step
