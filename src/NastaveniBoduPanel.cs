@@ -260,7 +260,7 @@ namespace VypocetSouradnicVysilace
             numUpDownBoxPocetPrijimacu.BackColor = Color.White;
             numUpDownBoxPocetPrijimacu.Location = new Point(100, 19);
             numUpDownBoxPocetPrijimacu.TextAlign = HorizontalAlignment.Center;
-            numUpDownBoxPocetPrijimacu.ValueChanged += new EventHandler(btnValueChanged_Click);
+            numUpDownBoxPocetPrijimacu.ValueChanged += new EventHandler(numUpDownBoxPocetPrijimacu_ValueChanged);
             tabPage.Controls.Add(numUpDownBoxPocetPrijimacu);
 
             Label lblEpsilon = new Label();
@@ -310,7 +310,7 @@ namespace VypocetSouradnicVysilace
 
             Button btnNastavitNastaveni = new Button();
             btnNastavitNastaveni.Text = "Nastavit";
-            btnNastavitNastaveni.Name = "btnNastavitBody";
+            btnNastavitNastaveni.Name = "btnNastavitNastaveni";
             btnNastavitNastaveni.Click += new EventHandler(btnNastavit_Click);
             btnNastavitNastaveni.Size = new Size(191, 22);
             btnNastavitNastaveni.Location = new Point(10, 105);
@@ -364,7 +364,7 @@ namespace VypocetSouradnicVysilace
             }
         }
 
-        protected void btnValueChanged_Click(object sender, EventArgs e) 
+        protected void numUpDownBoxPocetPrijimacu_ValueChanged(object sender, EventArgs e) 
         {
             NumericUpDown numUpDown = (NumericUpDown)this.Controls.Find("numUpDownBoxPocetPrijimacu", true).FirstOrDefault();
             pocetBodu = (int)numUpDown.Value;

@@ -57,7 +57,7 @@ namespace VypocetSouradnicVysilace.Tests
                     Napis(nastaveni, "txtEpsilon", 2e-18);
                     Napis(nastaveni, "txtW", 0.5);
                     Napis(nastaveni, "txtPosun", 250);
-                    Stiskni(form, "tabPageNastaveni", "btnNastavitBody");
+                    Stiskni(form, "tabPageNastaveni", "btnNastavitNastaveni");
 
                     Assert.Equal(2e-18, Globals.s_odch_difference);
                     Assert.Equal(0.5, Globals.s_odch_prijimace);
