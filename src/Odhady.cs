@@ -219,10 +219,12 @@ namespace VypocetSouradnicVysilace
         {
             double[] vektorX = new double[pocetBodu];
             double[] vektorY = new double[pocetBodu];
+            double[] vektorZ = new double[pocetBodu];
             for (int i = 0; i < pocetBodu; i++)
             {
                 vektorX[i] = souradniceVsechny[i].x;
                 vektorY[i] = souradniceVsechny[i].y;
+                vektorZ[i] = souradniceVsechny[i].z;
             }
 
             this.a = Matrix<double>.Build.Dense(MatOperace.n_nad_k(pocetBodu, 2), 1, 0);
@@ -235,8 +237,8 @@ namespace VypocetSouradnicVysilace
                 {
                     // With receivers at (0,0,0) and (6,8,0), a trial point at the origin and a
                     // difference of 0, a = 0 - 10 - 0 = -10.
-                    vzdalenostI = Math.Sqrt(Math.Pow(vektorX[i] - pocatecniReseni.x,2) + Math.Pow(vektorY[i] - pocatecniReseni.y,2) + Math.Pow(souradniceVsechny[i].z - pocatecniReseni.z,2));
-                    vzdalenostJ = Math.Sqrt(Math.Pow(vektorX[j] - pocatecniReseni.x,2) + Math.Pow(vektorY[j] - pocatecniReseni.y, 2) + Math.Pow(souradniceVsechny[j].z - pocatecniReseni.z,2));
+                    vzdalenostI = Math.Sqrt(Math.Pow(vektorX[i] - pocatecniReseni.x,2) + Math.Pow(vektorY[i] - pocatecniReseni.y,2) + Math.Pow(vektorZ[i] - pocatecniReseni.z,2));
+                    vzdalenostJ = Math.Sqrt(Math.Pow(vektorX[j] - pocatecniReseni.x,2) + Math.Pow(vektorY[j] - pocatecniReseni.y, 2) + Math.Pow(vektorZ[j] - pocatecniReseni.z,2));
                     a[radek, 0] = vzdalenostI - vzdalenostJ - Globals.c * diference[radek];
                     radek++;
                 }
